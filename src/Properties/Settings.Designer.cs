@@ -1,0 +1,37 @@
+namespace PelteVik.Properties {
+    
+    
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "10.0.0.0")]
+    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
+        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+        
+        #region Constructeur
+        
+        public Settings() {
+        }
+        
+        #endregion
+        
+        #region Propriétés
+        
+        public static Settings Default {
+            get {
+                return defaultInstance;
+            }
+        }
+        
+        #endregion
+        
+        #region Gestionnaires d'événements
+        
+        private void SettingChangingEventHandler(object sender, global::System.Configuration.SettingChangingEventArgs e) {
+        }
+        
+        
+        private void SettingsSavingEventHandler(object sender, global::System.ComponentModel.CancelEventArgs e) {
+        }
+        
+        #endregion
+    }
+}
