@@ -8,7 +8,6 @@ using PelteVik.Properties;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
-using PelteVik.HexAccess;
 
 namespace PelteVik
 {

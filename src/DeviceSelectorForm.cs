@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using LumiBoxSearchClass;
+using static PelteVik.PrisalinBoxSearchClass;
 
 using PelteVik.Properties;
 
@@ -12,14 +12,14 @@ namespace PelteVik
 {
     public partial class DeviceSelectorForm : Form
     {
-        private List<LumiBoxDevice> LumiBoxFoundDevices;
-        private LumiBoxDevice connectedDevice;
+        private List<PrisalinBoxDevice> PrisalinBoxFoundDevices;
+        private PrisalinBoxDevice connectedDevice;
         private BackgroundWorker bg;
 
-        public DeviceSelectorForm(List<LumiBoxDevice> _LumiBoxFoundDevices)
+        public DeviceSelectorForm(List<PrisalinBoxDevice> _PrisalinBoxFoundDevices)
         {
             InitializeComponent();
-            LumiBoxFoundDevices = _LumiBoxFoundDevices;
+            PrisalinBoxFoundDevices = _PrisalinBoxFoundDevices;
 
             // Image index 0 is the USB icon and 1 the Bluetooth icon, matching the second argument
             // of Items.Add below.
@@ -29,7 +29,7 @@ namespace PelteVik
             
             listViewSelector.LargeImageList = iList;
 
-            foreach (LumiBoxDevice device in _LumiBoxFoundDevices)
+            foreach (PrisalinBoxDevice device in _PrisalinBoxFoundDevices)
             {                
                 // A non-empty COMPort marks a USB box. A device with neither a port nor Bluetooth
                 // info gets no list entry.
@@ -45,7 +45,7 @@ namespace PelteVik
             bg.WorkerSupportsCancellation = true;
         }
 
-        public LumiBoxDevice GetConnectedLumiBoxDevice()
+        public PrisalinBoxDevice GetConnectedPrisalinBoxDevice()
         {
             return connectedDevice;
         }
@@ -54,7 +54,7 @@ namespace PelteVik
         {
             labelInfos.Text = "Connexion en cours... ";
             pictureBoxWait.Visible = true;
-            connectedDevice = new LumiBoxDevice();
+            connectedDevice = new PrisalinBoxDevice();
 
             ListView.SelectedListViewItemCollection collec = listViewSelector.SelectedItems;
             // With no selection, index stays 0 and the first device found is used.
@@ -66,10 +66,10 @@ namespace PelteVik
             }
 
             // Returns when the list has no device at that index.
-            if (index >= LumiBoxFoundDevices.Count)
+            if (index >= PrisalinBoxFoundDevices.Count)
                 return;
 
-            connectedDevice = LumiBoxFoundDevices[index];
+            connectedDevice = PrisalinBoxFoundDevices[index];
             bg.RunWorkerAsync();
         }
 
@@ -84,7 +84,7 @@ namespace PelteVik
 
         private void bg_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // The dialog closes only for a device reporting IsOk(); GetConnectedLumiBoxDevice then
+            // The dialog closes only for a device reporting IsOk(); GetConnectedPrisalinBoxDevice then
             // returns it.
             if (connectedDevice.IsOk())
                 Close();

@@ -19,6 +19,7 @@ namespace PelteVik
         {
             this.textBoxLog = new System.Windows.Forms.TextBox();
             this.btDumpSettings = new System.Windows.Forms.Button();
+            this.btDebugVersion = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.horizontalValueChooserMax = new AlviVan.HorizontalValueChooser();
             this.horizontalValueChooserMin = new AlviVan.HorizontalValueChooser();
@@ -59,6 +60,16 @@ namespace PelteVik
             this.btDumpSettings.Text = "Récupération paramètres";
             this.btDumpSettings.UseVisualStyleBackColor = true;
             this.btDumpSettings.Click += new System.EventHandler(this.buttonDumpSettings_Click);
+            // 
+            // btDebugVersion
+            // 
+            this.btDebugVersion.Location = new System.Drawing.Point(6, 41);
+            this.btDebugVersion.Name = "btDebugVersion";
+            this.btDebugVersion.Size = new System.Drawing.Size(68, 23);
+            this.btDebugVersion.TabIndex = 1;
+            this.btDebugVersion.Text = "Version";
+            this.btDebugVersion.UseVisualStyleBackColor = true;
+            this.btDebugVersion.Click += new System.EventHandler(this.btDebugVersion_Click);
             // 
             // groupBox1
             // 
@@ -223,6 +234,7 @@ namespace PelteVik
             this.Controls.Add(this.btSaveLog);
             this.Controls.Add(this.btClear);
             this.Controls.Add(this.btDumpSettings);
+            this.Controls.Add(this.btDebugVersion);
             this.Controls.Add(this.textBoxLog);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
@@ -244,6 +256,7 @@ namespace PelteVik
 
         private System.Windows.Forms.TextBox textBoxLog;
         private System.Windows.Forms.Button btDumpSettings;
+        private System.Windows.Forms.Button btDebugVersion;
         private AlviVan.HorizontalValueChooser horizontalValueChooserMax;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.GroupBox groupBox3;

@@ -26,7 +26,7 @@ namespace PelteVik
         /// </summary>
         private bool uploadInProgress = false; //Booléen pour indiquer si l'on est en train de flashier ou non, permet de gérer le fermeture de la form ^pendant le flash
         private DefaultForm ownerForm;  //Form principale
-        private LumiBoxSearchClass.LumiBoxDevice LumiBoxDevice; //Interface de la lumi-box
+        private PrisalinBoxSearchClass.PrisalinBoxDevice PrisalinBoxDevice; //Interface de la lumi-box
 
         /// <summary>
         /// Contructeur
@@ -45,20 +45,20 @@ namespace PelteVik
         /// <summary>
         /// Assigne le boitier de lumière à la form
         /// </summary>
-        /// <param name="_LumiBoxDevice">Le boitier de lumière</param>
-        public void SetLumiBoxDevice(LumiBoxSearchClass.LumiBoxDevice _LumiBoxDevice)
+        /// <param name="_PrisalinBoxDevice">Le boitier de lumière</param>
+        public void SetPrisalinBoxDevice(PrisalinBoxSearchClass.PrisalinBoxDevice _PrisalinBoxDevice)
         {
-            LumiBoxDevice = _LumiBoxDevice;
+            PrisalinBoxDevice = _PrisalinBoxDevice;
             cbBoxCOM.Items.Clear();
             // Clearing drops the designer's COM1 to COM6 entries, so only the box's own port can
             // be chosen. A box with an empty COMPort leaves the list empty, and both buttons stay
             // disabled.
-            if (LumiBoxDevice.COMPort.Length != 0)
+            if (PrisalinBoxDevice.COMPort.Length != 0)
             {
-                cbBoxCOM.Items.Add(LumiBoxDevice.COMPort);
+                cbBoxCOM.Items.Add(PrisalinBoxDevice.COMPort);
                 cbBoxCOM.SelectedItem = cbBoxCOM.Items[0];                
             }
-            UpdateButton(LumiBoxDevice.COMPort.Length > 0);
+            UpdateButton(PrisalinBoxDevice.COMPort.Length > 0);
 
             // Defaults to the first model in the list, Nano, which gives 57600 baud.
             cbBoxArduino.SelectedItem = cbBoxArduino.Items[0];
@@ -96,14 +96,14 @@ namespace PelteVik
 
             // Only a connected USB box is reinitialised before the port is released; any other box
             // is just closed.
-            if ((LumiBoxDevice.IsOk()) && (!LumiBoxDevice.IsBluetooth()))
+            if ((PrisalinBoxDevice.IsOk()) && (!PrisalinBoxDevice.IsBluetooth()))
             {
-                LumiBoxInterface connectedLumiBox = new UsbLumiBox(LumiBoxDevice);
-                connectedLumiBox.ReInit();
+                PrisalinBoxInterface connectedPrisalinBox = new UsbPrisalinBox(PrisalinBoxDevice);
+                connectedPrisalinBox.ReInit();
             }
             // Closed before avrdude starts, because avrdude needs to open this same COM port
             // itself.
-            LumiBoxDevice.Close(); //On ferme le port serie
+            PrisalinBoxDevice.Close(); //On ferme le port serie
 
             UpdateButton(false); //On bloque les boutons IHM pour ne pas risquer de pouvoir lancer un nouveau process à ce point !!!
 
@@ -163,7 +163,7 @@ namespace PelteVik
                 return;
 
             // Unlike the flash, no ReInit is sent first; the port is only released for avrdude.
-            LumiBoxDevice.Close(); //On ferme le port serie
+            PrisalinBoxDevice.Close(); //On ferme le port serie
 
             pictureBoxState.Visible = true;
             pictureBoxState.Image = Resources.wait_animated;

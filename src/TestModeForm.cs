@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using LumiBoxSearchClass;
+using static PelteVik.PrisalinBoxSearchClass;
 using AlviVan;
 using PelteVik.Properties;
 
@@ -12,7 +12,7 @@ namespace PelteVik
 	{
 		private DefaultForm ownerForm;
 
-		private LumiBoxDevice LumiBoxDevice;
+		private PrisalinBoxDevice PrisalinBoxDevice;
 
 		public TestModeForm(DefaultForm _form)
 		{
@@ -27,8 +27,8 @@ namespace PelteVik
 			pictureBoxRunningDiagnostic.Visible = false;
 		}
 
-		public void SetLumiBoxDevice(LumiBoxSearchClass.LumiBoxDevice _LumiBoxDevice) {
-			this.LumiBoxDevice = _LumiBoxDevice;
+		public void SetPrisalinBoxDevice(PrisalinBoxSearchClass.PrisalinBoxDevice _PrisalinBoxDevice) {
+			this.PrisalinBoxDevice = _PrisalinBoxDevice;
 		}
 
 
@@ -52,7 +52,7 @@ namespace PelteVik
 
 		void MonitorForm_Shown(object sender, EventArgs e)
 		{
-			if (LumiBoxDevice != null && LumiBoxDevice.IsOk())
+			if (PrisalinBoxDevice != null && PrisalinBoxDevice.IsOk())
 			{
 				Reset();
 			}
@@ -119,30 +119,30 @@ namespace PelteVik
 		}
 		
 		/// <summary>
-		/// Needs SetLumiBoxDevice to have been called first.
+		/// Needs SetPrisalinBoxDevice to have been called first.
 		/// </summary>
 		private bool SetAutoMode(bool enable) {
-			LumiBoxInterface lumiBox;
-			if (LumiBoxDevice.IsBluetooth())
+			PrisalinBoxInterface prisalinBox;
+			if (PrisalinBoxDevice.IsBluetooth())
 			{
-				lumiBox = new BluetoothLumiBox(LumiBoxDevice);
+				prisalinBox = new BluetoothPrisalinBox(PrisalinBoxDevice);
 			}
 			else
 			{
-				lumiBox = new UsbLumiBox(LumiBoxDevice);
+				prisalinBox = new UsbPrisalinBox(PrisalinBoxDevice);
 			}
-			return lumiBox.SetAutoMode(enable);
+			return prisalinBox.SetAutoMode(enable);
 		}
 		
 		private bool SendRealTimeValue(bool enable) {
-			LumiBoxInterface lumiBox;
-			if (LumiBoxDevice.IsBluetooth())
+			PrisalinBoxInterface prisalinBox;
+			if (PrisalinBoxDevice.IsBluetooth())
 			{
-				lumiBox = new BluetoothLumiBox(LumiBoxDevice);
+				prisalinBox = new BluetoothPrisalinBox(PrisalinBoxDevice);
 			}
 			else
 			{
-				lumiBox = new UsbLumiBox(LumiBoxDevice);
+				prisalinBox = new UsbPrisalinBox(PrisalinBoxDevice);
 			}
 
 			// Byte 0 is the on/off flag and bytes 1 to 4 are channels 1 to 4, so all four levels
@@ -156,7 +156,7 @@ namespace PelteVik
 			values[3] = (byte)((((float)horizontalValueChooser3.Value) / 100.0f) * 255.0f);
 			values[4] = (byte)((((float) horizontalValueChooser4.Value) / 100.0f) * 255.0f);
 
-			return lumiBox.SendRealTimeValue(values);
+			return prisalinBox.SendRealTimeValue(values);
 		}
 
 	}

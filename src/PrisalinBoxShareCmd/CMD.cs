@@ -1,4 +1,4 @@
-namespace LumiBoxShareCmd
+namespace PrisalinBoxShareCmd
 {
     /// <summary>
     /// Codes follow declaration order from 0. Inserting or reordering members shifts later codes.
@@ -10,7 +10,7 @@ namespace LumiBoxShareCmd
         CMD_OK,
         USER_CMDS_MARKER,
         GETVERSION,
-        SENDVAR,
+        CFGVAR,
         DUMP,
         MONITOR,
         BLUETOOTHID,
