@@ -1,10 +1,11 @@
+extern alias standin;
 using System;
 using System.Drawing;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using PelteVik;
-using PrisalinBoxStandIn;
+using standin::PrisalinBoxStandIn;
 using Xunit;
 
 // The forms share one UI thread's state and the registry holds the boxes: one test at a time.
@@ -52,7 +53,7 @@ namespace PelteVik.Tests
 
         public static Box StartBox(params string[] args)
         {
-            return PrisalinBoxStandIn.Program.Start(args);
+            return standin::PrisalinBoxStandIn.Program.Start(args);
         }
 
         public static int FreePort()
