@@ -97,6 +97,7 @@ namespace InTheHand.Net.Sockets
     {
         internal const string c_devicesKey = @"SYSTEM\CurrentControlSet\Services\BTHPORT\Parameters\Devices";
         private TcpClient tcpClient;
+        private NetworkStream stream;
 
         public BluetoothDeviceInfo[] DiscoverDevices()
         {
@@ -115,6 +116,7 @@ namespace InTheHand.Net.Sockets
                 throw new SocketException((int)SocketError.HostUnreachable);
             string[] hostPort = endpoint.Split(':');
             tcpClient = new TcpClient(hostPort[0], int.Parse(hostPort[1]));
+            stream = new BluetoothStream(tcpClient.Client);
         }
 
         public bool Connected
@@ -124,13 +126,27 @@ namespace InTheHand.Net.Sockets
 
         public NetworkStream GetStream()
         {
-            return tcpClient.GetStream();
+            return stream;
         }
 
         public void Close()
         {
             if (tcpClient != null)
                 tcpClient.Close();
+        }
+    }
+
+    /// <summary>A link that drops fails the read, as a lost Bluetooth connection does.</summary>
+    class BluetoothStream : NetworkStream
+    {
+        public BluetoothStream(Socket socket) : base(socket, false) { }
+
+        public override int Read(byte[] buffer, int offset, int size)
+        {
+            int read = base.Read(buffer, offset, size);
+            if (read == 0 && size > 0)
+                throw new System.IO.IOException("Bluetooth link lost");
+            return read;
         }
     }
 }

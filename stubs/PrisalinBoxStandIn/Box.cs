@@ -29,6 +29,7 @@ namespace PrisalinBoxStandIn
         private readonly string serialKey;
         private readonly int master = -1, slave = -1;
         private readonly TcpListener listener;
+        private readonly Thread ptyThread;
         private bool disposed;
 
         [DllImport("libc", SetLastError = true)] static extern int posix_openpt(int flags);
@@ -39,6 +40,7 @@ namespace PrisalinBoxStandIn
         [DllImport("libc", SetLastError = true)] static extern int close(int fd);
         [DllImport("libc", SetLastError = true)] static extern IntPtr read(int fd, byte[] buffer, IntPtr count);
         [DllImport("libc", SetLastError = true)] static extern IntPtr write(int fd, byte[] buffer, IntPtr count);
+        [DllImport("libc", SetLastError = true)] static extern int poll(int[] pollfd, uint count, int timeout);
         [DllImport("libc")] static extern int tcgetattr(int fd, byte[] termios);
         [DllImport("libc")] static extern void cfmakeraw(byte[] termios);
         [DllImport("libc")] static extern int tcsetattr(int fd, int when, byte[] termios);
@@ -67,7 +69,8 @@ namespace PrisalinBoxStandIn
                     : c_usbKey + "\\VID_" + vid + "&PID_" + pid + "\\" + instance;
                 using (RegistryKey key = Registry.LocalMachine.CreateSubKey(serialKey + "\\Device Parameters"))
                     key.SetValue("PortName", PortName);
-                new Thread(() => Serve(ReadPty, WritePty)) { IsBackground = true, Name = "pty" }.Start();
+                ptyThread = new Thread(() => Serve(ReadPty, WritePty)) { IsBackground = true, Name = "pty" };
+                ptyThread.Start();
             }
             if (btPort != 0)
             {
@@ -103,6 +106,8 @@ namespace PrisalinBoxStandIn
                 // The instance key, and the device key when no other instance is left.
                 string deviceKey = serialKey.EndsWith("\\0000") ? serialKey.Substring(0, serialKey.Length - 5) : serialKey;
                 Registry.LocalMachine.DeleteSubKeyTree(deviceKey, false);
+                // The reader stops within its poll period; only then is the port closed.
+                ptyThread.Join(1000);
                 close(slave);
                 close(master);
             }
@@ -116,11 +121,12 @@ namespace PrisalinBoxStandIn
         private int ReadPty()
         {
             byte[] one = new byte[1];
+            // struct pollfd { int fd; short events = POLLIN; short revents; }
+            int[] pollfd = { master, 1 };
             while (!disposed)
             {
-                if ((long)read(master, one, (IntPtr)1) == 1)
+                if (poll(pollfd, 1, 100) > 0 && (long)read(master, one, (IntPtr)1) == 1)
                     return one[0];
-                Thread.Sleep(10);
             }
             return -1;
         }

@@ -1,0 +1,151 @@
+extern alias standin;
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using standin::PrisalinBoxStandIn;
+using Xunit;
+using static PelteVik.Tests.Helpers;
+
+namespace PelteVik.Tests
+{
+    public class BoxJobTests
+    {
+        static SaveForm NewSaveForm(DefaultForm form, PrisalinBoxSearchClass.PrisalinBoxDevice device)
+        {
+            return new SaveForm(device, Get<CurveControl>(form, "curveControl"), Get<RelaisControl>(form, "relaisControl"), Get<ForceControl>(form, "forceControl"),
+                Get<ExpertForm>(form, "expertForm"), Get<BluetoothSettingsForm>(form, "bTSettingsForm"), Get<AdvancedSettingsForm>(form, "advancedSettingsForm"));
+        }
+
+        [Fact]
+        public void SaveSendsTheScreensToTheBox()
+        {
+            using (DefaultForm form = NewDefaultForm())
+            using (Box box = StartBox("--usb", "2341:0043"))
+            {
+                PrisalinBoxSearchClass.PrisalinBoxDevice device = ConnectUsb(box);
+                Get<TrackBar>(Get<ExpertForm>(form, "expertForm"), "trackBarLength").Value = 900;
+                Get<ForceControl>(form, "forceControl").LoadComponentSettings(new ForceControlSettings() { SecureModeChecked = true, SecureTemperature = 42, CanalIntensity = new[] { 40, 0, 0, 0 } });
+
+                using (SaveForm save = NewSaveForm(form, device))
+                {
+                    save.Show();
+                    PictureBox state = Get<PictureBox>(save, "pictureBoxState");
+                    WaitFor(() => !Get<bool>(save, "sending"), 60);
+                    Assert.Equal(Ok, Colour(state));
+                }
+
+                string dump = new UsbPrisalinBox(device).DumpSettings();
+                Assert.Contains("moon_length: 900\n", dump);
+                Assert.Contains("secure mode : 1\nsecure tempe: 42\n", dump);
+                Assert.Contains("year: " + (DateTime.Now.Year - 2000) + "\n", dump);
+                Assert.Contains("BT Name: PRISALIN-BOX\n", dump);
+                Assert.Contains("forcedVal: 40\n", dump);
+                device.Close();
+
+                // The box gone: the send fails and says so.
+                device.TryToConnect("1234");
+                box.Dispose();
+                using (SaveForm save = NewSaveForm(form, device))
+                {
+                    save.Show();
+                    WaitFor(() => !Get<bool>(save, "sending"), 60);
+                    Assert.Equal(Error, Colour(Get<PictureBox>(save, "pictureBoxState")));
+                }
+                device.Close();
+            }
+        }
+
+        [Fact]
+        public void DiagnosticModesDriveTheMonitoredOutputs()
+        {
+            using (DefaultForm form = NewDefaultForm())
+            using (Box box = StartBox("--ftdi", "6001", "--temp", "31"))
+            {
+                PrisalinBoxSearchClass.PrisalinBoxDevice device = ConnectUsb(box);
+                TestModeForm test = Get<TestModeForm>(form, "testModeForm");
+                MonitorForm monitor = Get<MonitorForm>(form, "monitorForm");
+                test.SetPrisalinBoxDevice(device);
+                monitor.SetPrisalinBoxDevice(device);
+                monitor.Show();
+                Func<int[]> read = () =>
+                {
+                    monitor.UpdateValues();
+                    return new[] { "Canal1", "Canal2", "Canal3", "Canal4", "Relais", "Temp" }.Select(name => Get<PelteVik.Component.MonitorControl>(monitor, "monitorControl" + name).Value).ToArray();
+                };
+
+                // Real time: the sliders' values, scaled to a byte.
+                Get<AlviVan.HorizontalValueChooser>(test, "horizontalValueChooser1").Value = 100;
+                Get<AlviVan.HorizontalValueChooser>(test, "horizontalValueChooser3").Value = 50;
+                Click(test, "btRealTimeCanal_Click");
+                Assert.Equal(new[] { 255, 0, 127, 0, 0, 31 }, read());
+                Assert.Single(Get<PelteVik.Component.MonitorControl>(monitor, "monitorControlCanal1").GetValues());
+
+                // Auto test: the outputs cycle.
+                Click(test, "btAutoTestMode_Click");
+                int first = read()[0];
+                Thread.Sleep(1100);
+                Assert.NotEqual(first, read()[0]);
+
+                // Stop: back to the stored curves, flat at 0.
+                Click(test, "btStopDiagnostic_Click");
+                Assert.Equal(new[] { 0, 0, 0, 0, 0, 31 }, read());
+
+                monitor.Hide();
+                monitor.UpdateValues();
+                Assert.Equal(4, Get<PelteVik.Component.MonitorControl>(monitor, "monitorControlCanal1").GetValues().Count);
+                device.Close();
+            }
+        }
+
+        [Fact]
+        public void BluetoothNameAndCodeGoToTheBox()
+        {
+            using (DefaultForm form = NewDefaultForm())
+            using (Box box = StartBox("--ftdi", "6001", "--bt", FreePort().ToString()))
+            {
+                PrisalinBoxSearchClass.PrisalinBoxDevice device = ConnectUsb(box);
+                BluetoothSettingsForm bluetooth = Get<BluetoothSettingsForm>(form, "bTSettingsForm");
+                bluetooth.SetPrisalinBoxDevice(device);
+                Get<TextBox>(bluetooth, "tbBluetoothName").Text = "AQUARIUM";
+                Get<TextBox>(bluetooth, "tbBluetoothCode").Text = "";
+                Click(bluetooth, "btSendBtParams_Click");
+                WaitFor(() => Get<Button>(bluetooth, "btSendBtParams").Enabled);
+
+                Assert.Equal(Ok, Colour(Get<PictureBox>(bluetooth, "pictureBoxSend")));
+                Assert.Equal("1234", bluetooth.GetBluetoothCode());
+                Assert.Contains("BT Name: AQUARIUM\nBT CodeName: 1234\n", new UsbPrisalinBox(device).DumpSettings());
+                Assert.Contains(BoxLinkTests.Search(form, "AQUARIUM", "1234"), d => d.IsBluetooth());
+                Assert.DoesNotContain(BoxLinkTests.Search(form, "PRISALIN-BOX", "1234"), d => d.IsBluetooth());
+                device.Close();
+            }
+        }
+
+        [Fact]
+        public void PwmScalesGoToTheBoxInDumpOrder()
+        {
+            using (DefaultForm form = NewDefaultForm())
+            using (Box box = StartBox("--ftdi", "6001"))
+            {
+                PrisalinBoxSearchClass.PrisalinBoxDevice device = ConnectUsb(box);
+                PWMScaleSettingsForm pwm = Get<PWMScaleSettingsForm>(form, "pwmSettingsForm");
+                pwm.SetPrisalinBoxDevice(device);
+                Get<ComboBox>(pwm, "cbCanal4").SelectedIndex = 0;
+                Get<ComboBox>(pwm, "cbCanal12").SelectedIndex = 4;
+                Get<ComboBox>(pwm, "cbCanal3").SelectedIndex = 6;
+                Click(pwm, "btSendPwmParams_Click");
+                WaitFor(() => Get<Button>(pwm, "btSendPwmParams").Enabled);
+
+                Assert.Equal(Ok, Colour(Get<PictureBox>(pwm, "pictureBoxSend")));
+                Assert.Contains("canal4, scale: 1\ncanal1_2, scale: 5\ncanal3, scale: 7\n", new UsbPrisalinBox(device).DumpSettings());
+
+                // The box gone: the error picture.
+                box.Dispose();
+                Click(pwm, "btSendPwmParams_Click");
+                WaitFor(() => Get<Button>(pwm, "btSendPwmParams").Enabled);
+                Assert.Equal(Error, Colour(Get<PictureBox>(pwm, "pictureBoxSend")));
+                device.Close();
+            }
+        }
+    }
+}
