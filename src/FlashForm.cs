@@ -224,8 +224,9 @@ namespace PelteVik
         private void LogFirmwareUpdate_Log(string log)
         {
             // Called from the process reader threads. Invoke switches to the UI thread and waits,
-            // so the lines from each stream keep their order.
-            if (textBoxLog.InvokeRequired)
+            // so the lines from each stream keep their order. The form is asked, not the log box:
+            // the hidden log box may have no handle yet, and then Mono answers false.
+            if (InvokeRequired)
             {
                 LogFirmawareUpdate d = new LogFirmawareUpdate(LogFirmwareUpdate_Log);
                 Invoke(d, new object[] { log });
@@ -281,8 +282,11 @@ namespace PelteVik
         /// <param name="e"></param>
         private void process_Exited(object sender, EventArgs e)
         {
-            // LogFirmwareFinish runs synchronously through Invoke, so the result is shown before
-            // uploadInProgress is cleared. Until then a user close is still refused.
+            // Exited can come before the last output lines: WaitForExit returns once both streams
+            // are read, so the result is judged on the whole log. LogFirmwareFinish runs
+            // synchronously through Invoke, so the result is shown before uploadInProgress is
+            // cleared. Until then a user close is still refused.
+            ((Process)sender).WaitForExit();
             LogFirmwareFinish();
             uploadInProgress = false;
         }

@@ -1,6 +1,8 @@
 extern alias standin;
 using System;
+using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using standin::PrisalinBoxStandIn;
@@ -145,6 +147,46 @@ namespace PelteVik.Tests
                 WaitFor(() => Get<Button>(pwm, "btSendPwmParams").Enabled);
                 Assert.Equal(Error, Colour(Get<PictureBox>(pwm, "pictureBoxSend")));
                 device.Close();
+            }
+        }
+
+        [DllImport("libc")] static extern int symlink(string target, string path);
+
+        [Fact]
+        public void FlashWritesTheFirmwareAndClearsTheEeprom()
+        {
+            // FlashForm runs Bin/avrdude.exe beside the running program, here the test host.
+            string bin = Path.GetFullPath(Path.GetDirectoryName(Application.ExecutablePath) + "\\Bin");
+            if (!Directory.Exists(bin))
+                symlink(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Bin"), bin);
+
+            using (DefaultForm form = NewDefaultForm())
+            using (Box box = StartBox("--ftdi", "6001"))
+            {
+                PrisalinBoxSearchClass.PrisalinBoxDevice device = ConnectUsb(box);
+                FlashForm flash = Get<FlashForm>(form, "flashForm");
+                flash.SetPrisalinBoxDevice(device);
+                flash.Show();
+                PictureBox state = Get<PictureBox>(flash, "pictureBoxState");
+
+                Click(flash, "btUpload_Click");
+                Assert.False(device.IsOk());
+                WaitFor(() => !Get<bool>(flash, "uploadInProgress"), 60);
+                Assert.Equal(Ok, Colour(state));
+                Assert.Equal(new byte[] { 0xFF, 0xCF, 0xFF }, box.State.Flash.Take(3));
+                Assert.True(flash.NeedRefresh());
+
+                box.State.Eeprom[5] = 1;
+                Click(flash, "btClear_Click");
+                WaitFor(() => !Get<bool>(flash, "uploadInProgress"), 60);
+                Assert.Equal(Ok, Colour(state));
+                Assert.All(box.State.Eeprom, value => Assert.Equal(0xFF, value));
+
+                // The box unplugged: avrdude cannot reach it.
+                box.Dispose();
+                Click(flash, "btUpload_Click");
+                WaitFor(() => !Get<bool>(flash, "uploadInProgress"), 60);
+                Assert.Equal(Error, Colour(state));
             }
         }
     }
