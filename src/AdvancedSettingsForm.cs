@@ -60,7 +60,9 @@ namespace PelteVik
             // through, so the program can still end.
             if (e.CloseReason == CloseReason.UserClosing)
             {
-                e.Cancel = true;
+                // A modal form is let close, which hides it too: Mono leaves the main window
+                // disabled after a cancelled modal close.
+                e.Cancel = !Modal;
                 Hide();
             }
         }

@@ -222,7 +222,9 @@ namespace PelteVik
         {
             if (e.CloseReason == CloseReason.UserClosing)
             {
-                e.Cancel = true;
+                // A modal form is let close, which hides it too: Mono leaves the main window
+                // disabled after a cancelled modal close.
+                e.Cancel = !Modal;
                 this.Hide();
             }
         }

@@ -374,11 +374,13 @@ namespace PelteVik
         /// </summary>
         private void FlashForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            // A user close is always cancelled. The form is hidden and reset only when no avrdude
-            // run is in progress; other close reasons pass through.
+            // A user close is refused while avrdude runs; otherwise the form is hidden and reset.
+            // Other close reasons pass through.
             if (e.CloseReason == CloseReason.UserClosing)
             {
-                e.Cancel = true;
+                // A modal form is let close, which hides it too: Mono leaves the main window
+                // disabled after a cancelled modal close.
+                e.Cancel = !Modal || uploadInProgress;
                 if (!uploadInProgress)
                 {
                     pictureBoxState.Visible = false; // On reinitalise la form à la fermeture

@@ -45,7 +45,9 @@ namespace PelteVik
 				
 				// A user close only hides the form, after both modes are switched off, so the same
 				// instance can be shown again. Other close reasons skip the switch-off.
-				e.Cancel = true;
+				// A modal form is let close, which hides it too: Mono leaves the main window
+				// disabled after a cancelled modal close.
+				e.Cancel = !Modal;
 				this.Hide();
 			}
 		}

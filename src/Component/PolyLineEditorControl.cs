@@ -379,18 +379,19 @@ namespace PelteVik.Component
 
             private void UpdateSelectableRegion()
             {
-                // The curve is widened by a 35 px pen so clicks near a segment count as on the
-                // curve. Squares around the end points are added so they stay clickable. The
-                // region must be rebuilt after every change to points.
-                AreaPath = new GraphicsPath();
-                Pen pen = new Pen(Color.Black, SelectedRegionPenWidth);
+                // Each segment gets a 35 px wide band so clicks near a segment count as on the
+                // curve (built by hand: libgdiplus, under Mono, has no GraphicsPath.Widen). The
+                // bands all turn the same way, so the winding fill joins them. Squares around the
+                // end points are added so they stay clickable. The region must be rebuilt after
+                // every change to points.
+                AreaPath = new GraphicsPath(FillMode.Winding);
                 for (int i = 0; i < points.Count - 1; ++i)
                 {
-                    AreaPath.AddLine(points[i].X, points[i].Y, points[i + 1].X, points[i + 1].Y);
+                    PointF p1 = points[i].point, p2 = points[i + 1].point;
+                    float length = Math.Max(1f, (float)Math.Sqrt((p2.X - p1.X) * (p2.X - p1.X) + (p2.Y - p1.Y) * (p2.Y - p1.Y)));
+                    float nx = (p1.Y - p2.Y) / length * SelectedRegionPenWidth / 2, ny = (p2.X - p1.X) / length * SelectedRegionPenWidth / 2;
+                    AreaPath.AddPolygon(new PointF[] { new PointF(p1.X + nx, p1.Y + ny), new PointF(p2.X + nx, p2.Y + ny), new PointF(p2.X - nx, p2.Y - ny), new PointF(p1.X - nx, p1.Y - ny) });
                 }
-
-                //Widen path
-                AreaPath.Widen(pen);
 
                 //Create region
                 AreaRegion = new Region(AreaPath);
