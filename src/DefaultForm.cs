@@ -484,6 +484,9 @@ namespace PelteVik
         private void SaveSettings()
         {
             SaveSettings(settings.BaseSettings);
+            // Set back through the property: Mono writes a setting still holding its default
+            // instance as empty, however that instance was changed.
+            settings.BaseSettings = settings.BaseSettings;
             settings.Save();
         }
 
@@ -523,7 +526,15 @@ namespace PelteVik
             if (linkUrl != null)
             {
                 //Windows 7
-                Process.Start("http://" + linkUrl);
+                try
+                {
+                    Process.Start("http://" + linkUrl);
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    // Mono cannot open an address itself: the desktop's opener is asked instead.
+                    Process.Start("xdg-open", "http://" + linkUrl);
+                }
             }
         }
 

@@ -26,8 +26,7 @@ namespace PelteVik.Tests
             using (Box box = StartBox("--usb", "2341:0043"))
             {
                 PrisalinBoxSearchClass.PrisalinBoxDevice device = ConnectUsb(box);
-                Get<TrackBar>(Get<ExpertForm>(form, "expertForm"), "trackBarLength").Value = 900;
-                Get<ForceControl>(form, "forceControl").LoadComponentSettings(new ForceControlSettings() { SecureModeChecked = true, SecureTemperature = 42, CanalIntensity = new[] { 40, 0, 0, 0 } });
+                WizardTests.FillScreens(form);
 
                 using (SaveForm save = NewSaveForm(form, device))
                 {
@@ -39,10 +38,12 @@ namespace PelteVik.Tests
 
                 string dump = new UsbPrisalinBox(device).DumpSettings();
                 Assert.Contains("moon_length: 900\n", dump);
-                Assert.Contains("secure mode : 1\nsecure tempe: 42\n", dump);
-                Assert.Contains("year: " + (DateTime.Now.Year - 2000) + "\n", dump);
-                Assert.Contains("BT Name: PRISALIN-BOX\n", dump);
-                Assert.Contains("forcedVal: 40\n", dump);
+                Assert.Contains("daylight save mode: 0\npwm_invert: 1\nsecure mode : 1\nsecure tempe: 42\n** Init Date **\nyear: " + (DateTime.Now.Year - 2000) + "\n", dump);
+                Assert.Contains("BT Name: AQUA\nBT CodeName: 9876\n", dump);
+                Assert.Contains("*** Canal 1:\npinIndex: 9\nvaluescount: 3\ntime(0): 0\ntime(1): 720\ntime(2): 1440\n", dump);
+                Assert.Contains("intensity(1): 80\n", dump);
+                Assert.Contains("enable_moon: 1\nmoon_intensity: 30\nforcedVal: 40\n", dump);
+                Assert.Contains("pinIndex: 3\n100000000000000110000000000000000000000000000001\ntemp_trigger: 1\ntrigger_val: 35\nUse curve: 0\n", dump);
                 device.Close();
 
                 // The box gone: the send fails and says so.

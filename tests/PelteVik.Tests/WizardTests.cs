@@ -39,7 +39,7 @@ namespace PelteVik.Tests
         }
 
         /// <summary>Puts known values on every screen that the payload and the .lbox file hold.</summary>
-        static void FillScreens(DefaultForm form)
+        internal static void FillScreens(DefaultForm form)
         {
             Get<TrackBar>(Get<ExpertForm>(form, "expertForm"), "trackBarLength").Value = 900;
             Get<AdvancedSettingsForm>(form, "advancedSettingsForm").LoadComponentSettings(new AdvancedSettings() { InvertPWM = true, DaylightSaving = false });
