@@ -152,14 +152,15 @@ namespace PelteVik.Tests
         }
 
         [DllImport("libc")] static extern int symlink(string target, string path);
+        [DllImport("libc")] static extern int unlink(string path);
 
         [Fact]
         public void FlashWritesTheFirmwareAndClearsTheEeprom()
         {
             // FlashForm runs Bin/avrdude.exe beside the running program, here the test host.
             string bin = Path.GetFullPath(Path.GetDirectoryName(Application.ExecutablePath) + "\\Bin");
-            if (!Directory.Exists(bin))
-                symlink(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Bin"), bin);
+            unlink(bin);
+            symlink(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Bin"), bin);
 
             using (DefaultForm form = NewDefaultForm())
             using (Box box = StartBox("--ftdi", "6001"))
