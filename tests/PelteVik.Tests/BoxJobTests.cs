@@ -13,12 +13,6 @@ namespace PelteVik.Tests
 {
     public class BoxJobTests
     {
-        static SaveForm NewSaveForm(DefaultForm form, PrisalinBoxSearchClass.PrisalinBoxDevice device)
-        {
-            return new SaveForm(device, Get<CurveControl>(form, "curveControl"), Get<RelaisControl>(form, "relaisControl"), Get<ForceControl>(form, "forceControl"),
-                Get<ExpertForm>(form, "expertForm"), Get<BluetoothSettingsForm>(form, "bTSettingsForm"), Get<AdvancedSettingsForm>(form, "advancedSettingsForm"));
-        }
-
         [Fact]
         public void SaveSendsTheScreensToTheBox()
         {
@@ -28,7 +22,7 @@ namespace PelteVik.Tests
                 PrisalinBoxSearchClass.PrisalinBoxDevice device = ConnectUsb(box);
                 WizardTests.FillScreens(form);
 
-                using (SaveForm save = NewSaveForm(form, device))
+                using (SaveForm save = WizardTests.NewSaveForm(form, device))
                 {
                     save.Show();
                     PictureBox state = Get<PictureBox>(save, "pictureBoxState");
@@ -49,7 +43,7 @@ namespace PelteVik.Tests
                 // The box gone: the send fails and says so.
                 device.TryToConnect("1234");
                 box.Dispose();
-                using (SaveForm save = NewSaveForm(form, device))
+                using (SaveForm save = WizardTests.NewSaveForm(form, device))
                 {
                     save.Show();
                     WaitFor(() => !Get<bool>(save, "sending"), 60);

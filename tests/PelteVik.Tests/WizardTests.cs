@@ -54,11 +54,16 @@ namespace PelteVik.Tests
             Get<RelaisControl>(form, "relaisControl").LoadComponentSettings(relay);
         }
 
+        /// <summary>The save window on the main window's parts, as DefaultForm opens it.</summary>
+        internal static SaveForm NewSaveForm(DefaultForm form, PrisalinBoxSearchClass.PrisalinBoxDevice device)
+        {
+            return new SaveForm(device, Get<CurveControl>(form, "curveControl"), Get<RelaisControl>(form, "relaisControl"), Get<ForceControl>(form, "forceControl"),
+                Get<ExpertForm>(form, "expertForm"), Get<BluetoothSettingsForm>(form, "bTSettingsForm"), Get<AdvancedSettingsForm>(form, "advancedSettingsForm"));
+        }
+
         static byte[] Payload(DefaultForm form, DateTime now)
         {
-            SaveForm saveForm = new SaveForm(null, Get<CurveControl>(form, "curveControl"), Get<RelaisControl>(form, "relaisControl"), Get<ForceControl>(form, "forceControl"),
-                Get<ExpertForm>(form, "expertForm"), Get<BluetoothSettingsForm>(form, "bTSettingsForm"), Get<AdvancedSettingsForm>(form, "advancedSettingsForm"));
-            return saveForm.GetBinaryBuffer(now);
+            return NewSaveForm(form, null).GetBinaryBuffer(now);
         }
 
         [Fact]
