@@ -268,8 +268,8 @@ namespace PrisalinBoxStandIn
                     if (instruction[0] == 0xAC && instruction[1] == 0x80)
                         lock (State)
                         {
-                            State.Flash = new BoxState().Flash;
-                            State.Eeprom = new BoxState().Eeprom;
+                            State.Flash = BoxState.Filled(State.Flash.Length);
+                            State.Eeprom = BoxState.Filled(State.Eeprom.Length);
                         }
                     reply = new byte[] { instruction[0] == 0x30 ? new byte[] { 0x1E, 0x95, 0x0F }[instruction[2] % 3] : (byte)0xFF };
                     break;

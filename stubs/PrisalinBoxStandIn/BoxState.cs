@@ -75,7 +75,7 @@ namespace PrisalinBoxStandIn
             get { return InitDate + (DateTime.Now - clockSetAt); }
         }
 
-        private static byte[] Filled(int size)
+        internal static byte[] Filled(int size)
         {
             byte[] memory = new byte[size];
             for (int i = 0; i < size; i++)
