@@ -153,7 +153,7 @@ namespace PelteVik.Component
                 x = x / bounds.Size.Width * 60 * 24;
                 y = 100 - (y / bounds.Size.Height * 100);
 
-                return new Point((int)x, (int)y);
+                return new Point((int)Math.Round(x), (int)Math.Round(y));
             }
 
             Point InvertTransformPoint(Point pt0)
@@ -164,14 +164,14 @@ namespace PelteVik.Component
 
                 x = x * bounds.Size.Width / (60 * 24);
                 // Inverse of TransformPoint. Example: width 720, height 200, (720 min, 75 %) gives
-                // 360 px right and 50 px down of the origin. Both casts truncate, so a round trip
-                // can drift by a pixel or a unit.
+                // 360 px right and 50 px down of the origin. Both ways round to the nearest, so a
+                // loaded point snaps to the pixel grid once and then keeps its value.
                 y = (100 - y) * bounds.Size.Height / 100;
 
                 x = x + bounds.Location.X;
                 y = y + bounds.Location.Y;
 
-                return new Point((int)x, (int)y);
+                return new Point((int)Math.Round(x), (int)Math.Round(y));
             }
 
 

@@ -115,17 +115,32 @@ namespace PelteVik.Tests
                 PWMScaleSettingsForm pwm = Get<PWMScaleSettingsForm>(saved, "pwmSettingsForm");
                 pwm.LoadComponentSettings(new PWMScaleSettings() { Canal4Scale = 1, Canal12Scale = 5, Canal3Scale = 7 });
 
+                // A point off the pixel grid: it snaps on the first save, then keeps that value.
+                Get<CurveControl>(saved, "curveControl").LoadComponentSettings(new CurveControlSettingsSlot()
+                {
+                    count = 3, times = new[] { 0, 599, 1440 }, intensity = new[] { 0, 37, 0 }, CanalEnable = true
+                }, 1);
+
                 // What Fichier > Sauvegarder and Fichier > Charger do around their file dialogs.
-                DefaultForm.BasePrisalinBoxSettings settings = new DefaultForm.BasePrisalinBoxSettings();
-                Call(saved, "SaveSettings", settings);
                 XmlSerializer serializer = new XmlSerializer(typeof(DefaultForm.BasePrisalinBoxSettings));
-                StringWriter file = new StringWriter();
-                serializer.Serialize(file, settings);
-                Call(loaded, "LoadSettings", serializer.Deserialize(new StringReader(file.ToString())));
+                Func<DefaultForm, string> save = form =>
+                {
+                    DefaultForm.BasePrisalinBoxSettings settings = new DefaultForm.BasePrisalinBoxSettings();
+                    Call(form, "SaveSettings", settings);
+                    StringWriter writer = new StringWriter();
+                    serializer.Serialize(writer, settings);
+                    return writer.ToString();
+                };
+                string file = save(saved);
+                Call(loaded, "LoadSettings", serializer.Deserialize(new StringReader(file)));
 
                 DateTime now = DateTime.Now;
                 Assert.Equal(Payload(saved, now), Payload(loaded, now));
                 Assert.Equal(new byte[] { 1, 5, 7 }, Get<PWMScaleSettingsForm>(loaded, "pwmSettingsForm").GetPwmScaleBytes());
+
+                Assert.Equal(file, save(loaded));
+                Call(saved, "LoadSettings", serializer.Deserialize(new StringReader(file)));
+                Assert.Equal(file, save(saved));
             }
         }
 
