@@ -66,7 +66,7 @@ namespace PelteVik
             // monitorControlRelais
             // 
             this.monitorControlRelais.Location = new System.Drawing.Point(360, 12);
-            this.monitorControlRelais.Max = 12;
+            this.monitorControlRelais.Max = 100;
             this.monitorControlRelais.Name = "monitorControlRelais";
             this.monitorControlRelais.Size = new System.Drawing.Size(81, 62);
             this.monitorControlRelais.TabIndex = 4;

@@ -88,9 +88,14 @@ namespace PelteVik.Tests
                 Click(test, "btStopDiagnostic_Click");
                 Assert.Equal(new[] { 0, 0, 0, 0, 0, 31 }, read());
 
+                // A relay on its curve reports the curve's value, 0-100.
+                box.State.RelayUseCurve = 1;
+                box.State.Relay.Intensity[0] = box.State.Relay.Intensity[1] = 50;
+                Assert.Equal(50, read()[4]);
+
                 monitor.Hide();
                 monitor.UpdateValues();
-                Assert.Equal(4, Get<PelteVik.Component.MonitorControl>(monitor, "monitorControlCanal1").GetValues().Count);
+                Assert.Equal(5, Get<PelteVik.Component.MonitorControl>(monitor, "monitorControlCanal1").GetValues().Count);
                 device.Close();
             }
         }
