@@ -126,9 +126,9 @@ namespace PelteVik
             // 
             // btSendPwmParams
             // 
-            this.btSendPwmParams.Location = new System.Drawing.Point(206, 84);
+            this.btSendPwmParams.Location = new System.Drawing.Point(264, 84);
             this.btSendPwmParams.Name = "btSendPwmParams";
-            this.btSendPwmParams.Size = new System.Drawing.Size(130, 28);
+            this.btSendPwmParams.Size = new System.Drawing.Size(120, 28);
             this.btSendPwmParams.TabIndex = 21;
             this.btSendPwmParams.Text = "Envoi des paramétres";
             this.btSendPwmParams.UseVisualStyleBackColor = true;
