@@ -247,7 +247,7 @@ namespace PrisalinBoxStandIn
 
         /// <summary>
         /// The STK500 v1 commands of an Arduino bootloader, as avrdude -c arduino sends them to an
-        /// ATmega328P. Flash addresses are in words, EEPROM addresses in bytes.
+        /// ATmega328P. Addresses are in words for both memories, as Debian's avrdude sends them.
         /// </summary>
         private int address;
         private void ServeBootloader(int command, Func<int, byte[]> readBytes, Action<byte[]> write)
@@ -278,7 +278,7 @@ namespace PrisalinBoxStandIn
                     byte[] page = readBytes(3);
                     int size = (page[0] << 8) | page[1];
                     bool flash = page[2] == 'F';
-                    int start = flash ? address * 2 : address;
+                    int start = address * 2;
                     byte[] data = command == 0x64 ? readBytes(size) : null;
                     lock (State)
                     {
