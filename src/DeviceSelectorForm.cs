@@ -52,6 +52,10 @@ namespace PelteVik
 
         private void listViewSelector_MouseDoubleClick(object sender, MouseEventArgs e)
         {
+            // One connection attempt at a time.
+            if (bg.IsBusy)
+                return;
+
             labelInfos.Text = "Connexion en cours... ";
             pictureBoxWait.Visible = true;
             connectedDevice = new PrisalinBoxDevice();
@@ -77,17 +81,23 @@ namespace PelteVik
         {
             // Runs on the worker thread so the dialog stays responsive while connecting.
             connectedDevice.TryToConnect("1234");
-            // The worker completes only once IsOk() is true.
-            while (!connectedDevice.IsOk()) // Sécurité bluetooth qui crashe trop souvent
+            // The worker waits for IsOk() at most 5 s, then gives up.
+            DateTime end = DateTime.Now.AddSeconds(5);
+            while (!connectedDevice.IsOk() && DateTime.Now < end) // Sécurité bluetooth qui crashe trop souvent
                 System.Threading.Thread.Sleep(100);
         }
 
         private void bg_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // The dialog closes only for a device reporting IsOk(); GetConnectedPrisalinBoxDevice then
-            // returns it.
+            // returns it. A failed attempt, or one that threw, lets the user choose again.
             if (connectedDevice.IsOk())
                 Close();
+            else
+            {
+                labelInfos.Text = "Connexion impossible, cliquez sur le boitier désiré";
+                pictureBoxWait.Visible = false;
+            }
         }
     }
 }

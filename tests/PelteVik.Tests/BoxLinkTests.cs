@@ -83,6 +83,17 @@ namespace PelteVik.Tests
                 Assert.False(silent.IsOk());
                 Assert.True(DateTime.Now - start < TimeSpan.FromSeconds(10));
                 silent.Close();
+
+                // The selector on that box: a second double-click is ignored, the wait ends.
+                using (DeviceSelectorForm selector = new DeviceSelectorForm(new List<PrisalinBoxSearchClass.PrisalinBoxDevice> { silent }))
+                {
+                    selector.Show();
+                    MouseEventArgs doubleClick = new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0);
+                    Call(selector, "listViewSelector_MouseDoubleClick", new object(), doubleClick);
+                    Call(selector, "listViewSelector_MouseDoubleClick", new object(), doubleClick);
+                    WaitFor(() => !Get<PictureBox>(selector, "pictureBoxWait").Visible);
+                    Assert.True(selector.Visible);
+                }
             }
         }
 
