@@ -105,9 +105,9 @@ namespace PelteVik
                 // Each name occupies exactly 16 bytes. Text stops at the first NUL, a field with
                 // no NUL prints "invalid", and readIndex always advances by 16.
                 string trimString = System.Text.Encoding.ASCII.GetString(data, readIndex, 16);
-                dumpStr += ("BT Name: " + ( ( trimString.IndexOf("\0") != -1 ) ? (trimString.Substring(0,trimString.IndexOf("\0"))) : "invalid") + "\n") ; readIndex += 16;
+                dumpStr += ("BT Name: " + ( ( trimString.IndexOf('\0') != -1 ) ? (trimString.Substring(0,trimString.IndexOf('\0'))) : "invalid") + "\n") ; readIndex += 16;
                 trimString = System.Text.Encoding.ASCII.GetString(data, readIndex, 16);
-                dumpStr += ("BT CodeName: " + ((trimString.IndexOf("\0") != -1) ? (trimString.Substring(0, trimString.IndexOf("\0"))) : "invalid") + "\n"); readIndex += 16;
+                dumpStr += ("BT CodeName: " + ((trimString.IndexOf('\0') != -1) ? (trimString.Substring(0, trimString.IndexOf('\0'))) : "invalid") + "\n"); readIndex += 16;
 
                 //canal params
                 dumpStr += "********** Canal Params *************\n";
@@ -303,7 +303,9 @@ namespace PelteVik
                 if (bytebufferCmdRead[0] == (int)eCmd)
                 {
                     byte[] bytebufferSizeRead = new byte[2];
-                    while (GetStream().Read(bytebufferSizeRead,0,2) != 2)
+                    // The two size bytes may come in two reads, so they are accumulated.
+                    int sizeRead = 0;
+                    while ((sizeRead += GetStream().Read(bytebufferSizeRead, sizeRead, 2 - sizeRead)) != 2)
                     {
                         Thread.Sleep(10);
                     }

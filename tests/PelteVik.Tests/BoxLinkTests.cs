@@ -107,9 +107,32 @@ namespace PelteVik.Tests
             }
         }
 
+        /// <summary>A link that hands the reply over one byte per read, then times out.</summary>
+        class TrickleBox : PrisalinBoxInterface
+        {
+            class Trickle : System.IO.MemoryStream
+            {
+                public Trickle(byte[] reply) : base(reply) { }
+                public override void Write(byte[] buffer, int offset, int count) { }
+                public override int Read(byte[] buffer, int offset, int count)
+                {
+                    if (Position == Length)
+                        throw new TimeoutException();
+                    return base.Read(buffer, offset, Math.Min(count, 1));
+                }
+            }
+
+            readonly Trickle reply;
+            public TrickleBox(params byte[] bytes) { reply = new Trickle(bytes); }
+            protected override System.IO.Stream GetStream() { return reply; }
+            public override void SendParams() { }
+        }
+
         [Fact]
         public void RepliesAreFramedAndOnlyStatusTwoIsAnAck()
         {
+            Assert.Equal(21, new TrickleBox((byte)CMD.GETVERSION, 1, 0, 21, 2).GetVersion());
+
             using (DefaultForm form = NewDefaultForm())
             using (Box box = StartBox("--ftdi", "6001", "--version", "21"))
             {
