@@ -139,12 +139,13 @@ namespace PelteVik
             pictureBoxSend.Image = global::PelteVik.Properties.Resources.wait_animated;
             pictureBoxSend.Visible = true;
 
-            bg.RunWorkerAsync();
+            // The block is built here, on the UI thread that owns the text boxes.
+            bg.RunWorkerAsync(GetBluetoothInfosByte());
         }
 
         /// <summary>
-        /// Runs on the worker thread. SetPrisalinBoxDevice must have been called, since the
-        /// transport (Bluetooth or USB) is picked from that device.
+        /// Runs on the worker thread, which touches no control. SetPrisalinBoxDevice must have been
+        /// called, since the transport (Bluetooth or USB) is picked from that device.
         /// </summary>
         private void bg_DoSendParams(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
@@ -161,17 +162,18 @@ namespace PelteVik
                 interface_ = new UsbPrisalinBox(PrisalinBoxDevice);
             }
 
-            byte[] params_ = GetBluetoothInfosByte();
+            byte[] params_ = (byte[])e.Argument;
             bool state = interface_.SendBtInfos(params_);
 
-            pictureBoxSend.Image = state ? global::PelteVik.Properties.Resources.ok : global::PelteVik.Properties.Resources.notfound;
+            e.Result = state;
         }
 
         /// <summary>
-        /// Controls are re-enabled whatever the result; the status icon keeps the last image.
+        /// Controls are re-enabled whatever the result; a send that failed or threw shows notfound.
         /// </summary>
         private void bg_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            pictureBoxSend.Image = (e.Error == null && (bool)e.Result) ? global::PelteVik.Properties.Resources.ok : global::PelteVik.Properties.Resources.notfound;
             btSendBtParams.Enabled = true;
             tbBluetoothName.Enabled = true;
             tbBluetoothCode.Enabled = true;
