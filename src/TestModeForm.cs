@@ -121,9 +121,11 @@ namespace PelteVik
 		}
 		
 		/// <summary>
-		/// Needs SetPrisalinBoxDevice to have been called first.
+		/// Sends nothing until SetPrisalinBoxDevice has been called.
 		/// </summary>
 		private bool SetAutoMode(bool enable) {
+			if (PrisalinBoxDevice == null)
+				return false;
 			PrisalinBoxInterface prisalinBox;
 			if (PrisalinBoxDevice.IsBluetooth())
 			{
@@ -137,6 +139,8 @@ namespace PelteVik
 		}
 		
 		private bool SendRealTimeValue(bool enable) {
+			if (PrisalinBoxDevice == null)
+				return false;
 			PrisalinBoxInterface prisalinBox;
 			if (PrisalinBoxDevice.IsBluetooth())
 			{

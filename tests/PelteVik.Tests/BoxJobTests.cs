@@ -88,6 +88,15 @@ namespace PelteVik.Tests
                 Click(test, "btStopDiagnostic_Click");
                 Assert.Equal(new[] { 0, 0, 0, 0, 0, 31 }, read());
 
+                // A window given no box yet sends nothing and hides on a close.
+                using (TestModeForm unset = new TestModeForm(form))
+                {
+                    unset.Show();
+                    Click(unset, "btAutoTestMode_Click");
+                    unset.Close();
+                    Assert.False(unset.Visible);
+                }
+
                 // A relay on its curve reports the curve's value, 0-100.
                 box.State.RelayUseCurve = 1;
                 box.State.Relay.Intensity[0] = box.State.Relay.Intensity[1] = 50;
