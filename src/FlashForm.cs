@@ -149,6 +149,9 @@ namespace PelteVik
             catch (Exception ex)
             {
                 System.Console.WriteLine("Exception Occurred :{0},{1}",ex.Message,ex.StackTrace.ToString());
+                // avrdude did not start: the error picture, and the buttons and the close again.
+                LogFirmwareFinish();
+                uploadInProgress = false;
             }
         }
 
@@ -202,6 +205,9 @@ namespace PelteVik
             catch (Exception ex)
             {
                 System.Console.WriteLine("Exception Occurred :{0},{1}",ex.Message,ex.StackTrace.ToString());
+                // avrdude did not start: the error picture, and the buttons and the close again.
+                LogFirmwareFinish();
+                uploadInProgress = false;
             }
         }
 
@@ -289,6 +295,7 @@ namespace PelteVik
             ((Process)sender).WaitForExit();
             LogFirmwareFinish();
             uploadInProgress = false;
+            ((Process)sender).Dispose();
         }
 
         /// <summary>
@@ -321,8 +328,8 @@ namespace PelteVik
         /// <param name="e"></param>
         private void cbBoxSelectedIndexChanged(object sender, EventArgs e)
         {
-            // Enables the buttons once both a model and a port are selected.
-            UpdateButton(true);            
+            // Enables the buttons once both a model and a port are selected, unless avrdude runs.
+            UpdateButton(!uploadInProgress);            
         }
 
         /// <summary>

@@ -197,6 +197,17 @@ namespace PelteVik.Tests
                 Click(flash, "btUpload_Click");
                 WaitFor(() => !Get<bool>(flash, "uploadInProgress"), 60);
                 Assert.Equal(Error, Colour(state));
+
+                // No avrdude beside the program: the error shows and the buttons come back.
+                unlink(bin);
+                foreach (string button in new[] { "btUpload_Click", "btClear_Click" })
+                {
+                    state.Image = null;
+                    Click(flash, button);
+                    Assert.False(Get<bool>(flash, "uploadInProgress"));
+                    Assert.Equal(Error, Colour(state));
+                    Assert.True(Get<Button>(flash, "btUpload").Enabled);
+                }
             }
         }
     }
