@@ -678,8 +678,21 @@ namespace PelteVik
                 readerSettings.DtdProcessing = DtdProcessing.Prohibit;
                 readerSettings.XmlResolver = null;
                 XmlReader myXmlReader = XmlReader.Create(myReader, readerSettings);
-                BasePrisalinBoxSettings myConfig = (BasePrisalinBoxSettings)mySerializer.Deserialize(myXmlReader);
-                myReader.Close();
+                BasePrisalinBoxSettings myConfig;
+                try
+                {
+                    myConfig = (BasePrisalinBoxSettings)mySerializer.Deserialize(myXmlReader);
+                }
+                catch (InvalidOperationException)
+                {
+                    // Not a settings file: the screens stay as they are.
+                    System.Windows.Forms.MessageBox.Show("Le fichier " + openFileDialog.FileName + " n'est pas un fichier de réglages", "Chargement impossible", System.Windows.Forms.MessageBoxButtons.OK);
+                    return;
+                }
+                finally
+                {
+                    myReader.Close();
+                }
 
                 // Only the controls are updated here. The user settings store picks up the loaded
                 // values at the next SaveSettings, which runs on close.

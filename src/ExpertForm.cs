@@ -122,8 +122,9 @@ namespace PelteVik
                         sw.WriteLine(textBoxLog.Text);
                     }
                 }
-                catch (System.Exception)
+                catch (System.Exception ex)
                 {
+                    MessageBox.Show(ex.Message, "Sauvegarde impossible", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
