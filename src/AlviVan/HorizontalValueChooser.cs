@@ -26,6 +26,8 @@ namespace AlviVan
             // The label must exist before the caption can be built. With an empty BaseText, it
             // first shows only the value.
             OnBaseTextChanged();
+            // The scroll bar gets its padding for the default MaxValue too.
+            MaxValue = maxValue;
             // Setting Value from code also raises the scroll bar ValueChanged, so ValueChanged
             // fires for programmatic changes as well as user ones.
             hScrollBar.ValueChanged += new System.EventHandler(hScrollBar_ValueChanged);
@@ -137,8 +139,7 @@ namespace AlviVan
                 maxValue = value;
                 // The scroll bar can only reach Maximum - LargeChange + 1, so the LargeChange - 1
                 // padding keeps MaxValue reachable. With MaxValue 100 and LargeChange 10, Maximum
-                // becomes 109 and the highest value is 100. The padding uses the LargeChange in
-                // force at this moment.
+                // becomes 109 and the highest value is 100. ChangeStep pads it again.
                 hScrollBar.Maximum = maxValue + hScrollBar.LargeChange - 1;
                 OnBaseTextChanged();
             }
@@ -155,6 +156,7 @@ namespace AlviVan
                 hScrollBar.LargeChange = value;
                 // Arrow clicks and page clicks move the value by the same step.
                 hScrollBar.SmallChange = value;
+                MaxValue = maxValue;
             }
         }
         /// <summary>
@@ -290,7 +292,7 @@ namespace AlviVan
             if (label.Text == baseText)
             {
                 // if user wants to display a duration
-                if (hScrollBar.Maximum > 60) // if it's more than 60 min, we display "x h xx mn"
+                if (maxValue > 60) // if it's more than 60 min, we display "x h xx mn"
                 {
                     // With 135, this gives "2h15mn". Minutes are always padded to two digits.
                     int heur = hScrollBar.Value / 60; 

@@ -184,6 +184,10 @@ namespace PelteVik.Tests
                     Enable2 = true, ValueStart2 = 0, ValueEnd2 = 1440, ValueMaxIntensity2 = 30 });
                 Assert.Equal(80, canal.GetCanalValue(120));
                 Assert.Equal(30, canal.GetCanalValue(720));
+
+                // A chooser's scroll bar reaches its MaxValue, the default one too.
+                HScrollBar bar = Get<HScrollBar>(new HorizontalValueChooser(), "hScrollBar");
+                Assert.Equal(100, bar.Maximum - bar.LargeChange + 1);
             }
         }
     }
