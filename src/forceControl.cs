@@ -118,6 +118,10 @@ namespace PelteVik
                 e.Graphics.DrawPath(p, connector);
                 SolidBrush generalBrush = new SolidBrush(pens[i].Color);
                 e.Graphics.FillPath(generalBrush, connector);
+                generalBrush.Dispose();
+                p.Dispose();
+                connector.Dispose();
+                pens[i].Dispose();
 
             }
         }

@@ -384,6 +384,10 @@ namespace PelteVik.Component
                 // bands all turn the same way, so the winding fill joins them. Squares around the
                 // end points are added so they stay clickable. The region must be rebuilt after
                 // every change to points.
+                if (AreaPath != null)
+                    AreaPath.Dispose();
+                if (AreaRegion != null)
+                    AreaRegion.Dispose();
                 AreaPath = new GraphicsPath(FillMode.Winding);
                 for (int i = 0; i < points.Count - 1; ++i)
                 {

@@ -56,6 +56,8 @@ namespace PelteVik.Component
             g.DrawString(verticalText, Font, foreBrush, 0, 0);
             // Undo the rotation for later painting on this Graphics.
             g.ResetTransform();
+            foreBrush.Dispose();
+            stringFormat.Dispose();
         }
     }
 }
