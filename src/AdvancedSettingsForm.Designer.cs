@@ -79,7 +79,7 @@ namespace PelteVik
             this.Name = "AdvancedSettingsForm";
             this.ShowInTaskbar = false;
             this.Text = "Réglages Avancés";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FlashForm_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.AdvancedSettingsForm_FormClosing);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.groupBox2.ResumeLayout(false);

@@ -54,7 +54,7 @@ namespace PelteVik
         /// <summary>
         /// L'événement est traité par un gestionnaire d'événements pour être sûr que la form n'est pas fermée mais cachée, pour ne pas perdre les paramètres en cours
         /// </summary>
-        private void FlashForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        private void AdvancedSettingsForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             // Only a user close becomes a hide; closes for Windows shutdown or application exit go
             // through, so the program can still end.

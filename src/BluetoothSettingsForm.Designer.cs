@@ -112,7 +112,7 @@ namespace PelteVik
             this.Name = "BluetoothSettingsForm";
             this.ShowInTaskbar = false;
             this.Text = "Réglages Bluetooth";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FlashForm_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.BluetoothSettingsForm_FormClosing);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxSend)).EndInit();

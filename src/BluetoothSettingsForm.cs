@@ -56,7 +56,7 @@ namespace PelteVik
         /// A user close only hides the form so it can be shown again. While a send runs (button
         /// disabled) the close is refused and the form stays visible.
         /// </summary>
-        private void FlashForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void BluetoothSettingsForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (e.CloseReason == CloseReason.UserClosing)
             {

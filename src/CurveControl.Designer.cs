@@ -233,7 +233,7 @@ namespace PelteVik
             this.textBoxCanalName.Size = new System.Drawing.Size(101, 20);
             this.textBoxCanalName.TabIndex = 29;
             this.textBoxCanalName.Text = "CanalName";
-            this.textBoxCanalName.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+            this.textBoxCanalName.TextChanged += new System.EventHandler(this.textBoxCanalName_TextChanged);
             // 
             // panelSettings
             // 

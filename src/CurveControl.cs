@@ -173,7 +173,7 @@ namespace PelteVik
             polyLineEditorControl.ResetCurrentPolyline();
         }
 
-        private void textBox1_TextChanged(object sender, EventArgs e)
+        private void textBoxCanalName_TextChanged(object sender, EventArgs e)
         {
             if (polyLineEditorControl.GetActivePolyLine() != -1)
             {

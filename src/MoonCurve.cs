@@ -26,13 +26,13 @@ namespace PelteVik
             pictureBox.Location = new System.Drawing.Point(0, 0);
             pictureBox.Size = new System.Drawing.Size(minutesCount * xPixelScale, 200);
             this.Controls.Add(pictureBox);
-            pictureBox.Paint += new PaintEventHandler(pictureBox1_Paint);
-            trackBarLength.ValueChanged += trackBarLightIntensity_ValueChanged;
-            trackBarScale.ValueChanged += trackBarLightIntensity_ValueChanged;
-            trackBarOffset.ValueChanged += trackBarLightIntensity_ValueChanged;
+            pictureBox.Paint += new PaintEventHandler(pictureBox_Paint);
+            trackBarLength.ValueChanged += trackBar_ValueChanged;
+            trackBarScale.ValueChanged += trackBar_ValueChanged;
+            trackBarOffset.ValueChanged += trackBar_ValueChanged;
         }
 
-        private void pictureBox1_Paint(object sender, PaintEventArgs e)
+        private void pictureBox_Paint(object sender, PaintEventArgs e)
         {
             e.Graphics.Clear(System.Drawing.Color.Gray);
             DateTime date = new DateTime(2012, 1, 1);
@@ -132,7 +132,7 @@ namespace PelteVik
             return (int)(val + 0.5f);
         }
 
-        private void trackBarLightIntensity_ValueChanged(object sender, EventArgs e)
+        private void trackBar_ValueChanged(object sender, EventArgs e)
         {
             Refresh();
         }

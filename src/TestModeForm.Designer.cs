@@ -186,8 +186,8 @@ namespace PelteVik
 			this.Name = "TestModeForm";
 			this.ShowInTaskbar = false;
 			this.Text = "Diagnostic";
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MonitorForm_FormClosing);
-			this.Shown += new System.EventHandler(this.MonitorForm_Shown);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.TestModeForm_FormClosing);
+			this.Shown += new System.EventHandler(this.TestModeForm_Shown);
 			this.groupBox1.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.pictureBoxRunningDiagnostic)).EndInit();
 			this.groupBox2.ResumeLayout(false);

@@ -36,7 +36,7 @@ namespace PelteVik
 		//***************** EVENEMENTS *************
 		//******************************************
 
-		void MonitorForm_FormClosing(object sender, FormClosingEventArgs e)
+		void TestModeForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			if (e.CloseReason == CloseReason.UserClosing)
 			{
@@ -52,7 +52,7 @@ namespace PelteVik
 			}
 		}
 
-		void MonitorForm_Shown(object sender, EventArgs e)
+		void TestModeForm_Shown(object sender, EventArgs e)
 		{
 			if (PrisalinBoxDevice != null && PrisalinBoxDevice.IsOk())
 			{
