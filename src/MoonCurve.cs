@@ -93,12 +93,12 @@ namespace PelteVik
         int GetHourValue(int baseValue, int hour, int minute)
         {
             // Time is measured in fractions of 12 hours (720 minutes) from midnight.
-            float secondsInDay = 12*60;
-            float rawValue = ((hour * 60f + minute) / secondsInDay);
+            float minutesInHalfDay = 12*60;
+            float rawValue = ((hour * 60f + minute) / minutesInHalfDay);
             // Afternoon hours are moved back a day so evenings come out negative. For example,
             // 22:00 gives -120/720 ≈ -0.167, which keeps the bell centred on midnight.
             if( hour > 12)
-                rawValue = (((hour-24)*60f + minute) / secondsInDay);
+                rawValue = (((hour-24)*60f + minute) / minutesInHalfDay);
 
             float l = trackBarLength.Value / 100f;
             // If the slider or the base is zero, the factor falls back to 1 and no division

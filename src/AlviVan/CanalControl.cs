@@ -170,14 +170,14 @@ namespace AlviVan
             if (hour > 12)
                 normalizedValue = ((hour - 24) * 60.0f + minute) / divisionFactor;
             // g?re la longueur de la lune
-            float normalizeeLonguetimetemp = this.ownerForm.GetExpertControl().GetMoonLength() / 100.0f;
+            float moonLength = this.ownerForm.GetExpertControl().GetMoonLength() / 100.0f;
             // si l'intensit? n'est pas ? 0 on calcul un facteur de divison pour g?rer les cas ou la lune est si faible
             // qu'on voit pas son disque (pas assez de LED)
             // dans ce cas on ajuste la tailler de la lune pour s'adapter aux LEDs
             float moonScaleAdjust = (this.ownerForm.GetExpertControl().GetMoonScale() != 0 && baseValue != 0.0f ? 10000.0f / (baseValue * this.ownerForm.GetExpertControl().GetMoonScale()) : 1.0f);
             // With base 100 and scale 100 the adjustment is 1. A scale of 0 or a base of 0 keeps 1
             // and avoids dividing by zero.
-            normalizedValue *= normalizeeLonguetimetemp * moonScaleAdjust;
+            normalizedValue *= moonLength * moonScaleAdjust;
             // This is a Gaussian with a peak of 1 at the centre and about 0.61 at ±1 unit.
             float value = (float)System.Math.Exp(-normalizedValue * normalizedValue / 2);
             return baseValue * value;

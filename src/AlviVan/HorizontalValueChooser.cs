@@ -53,7 +53,7 @@ namespace AlviVan
         /// </summary>
         public delegate void ValueChangedEventHandler(object sender, EventArgs e);        
         private ValueChangedEventHandler m_event;
-        private ValueChangedEventHandler m_scrooling;
+        private ValueChangedEventHandler m_scrollFinish;
         #endregion
         
         #region Visual 
@@ -198,8 +198,8 @@ namespace AlviVan
                 do
                 {
                     comparand = current;
-                    ValueChangedEventHandler handler3 = (ValueChangedEventHandler)Delegate.Combine(comparand, value);
-                        current = System.Threading.Interlocked.CompareExchange<ValueChangedEventHandler>(ref this.m_event, handler3, comparand);
+                    ValueChangedEventHandler updated = (ValueChangedEventHandler)Delegate.Combine(comparand, value);
+                        current = System.Threading.Interlocked.CompareExchange<ValueChangedEventHandler>(ref this.m_event, updated, comparand);
                 }
                 while (current != comparand);
             }
@@ -212,8 +212,8 @@ namespace AlviVan
                 do
                 {
                     comparand = current;
-                    ValueChangedEventHandler handler3 = (ValueChangedEventHandler)Delegate.Remove(comparand, value);
-                    current = System.Threading.Interlocked.CompareExchange<ValueChangedEventHandler>(ref this.m_event, handler3, comparand);
+                    ValueChangedEventHandler updated = (ValueChangedEventHandler)Delegate.Remove(comparand, value);
+                    current = System.Threading.Interlocked.CompareExchange<ValueChangedEventHandler>(ref this.m_event, updated, comparand);
                 }
                 while (current != comparand);
             }
@@ -227,25 +227,25 @@ namespace AlviVan
         {
             add
             {
-                ValueChangedEventHandler current = this.m_scrooling;
+                ValueChangedEventHandler current = this.m_scrollFinish;
                 ValueChangedEventHandler comparand;
                 do
                 {
                     comparand = current;
-                    ValueChangedEventHandler handler3 = (ValueChangedEventHandler)Delegate.Combine(comparand, value);
-                    current = System.Threading.Interlocked.CompareExchange<ValueChangedEventHandler>(ref this.m_scrooling, handler3, comparand);
+                    ValueChangedEventHandler updated = (ValueChangedEventHandler)Delegate.Combine(comparand, value);
+                    current = System.Threading.Interlocked.CompareExchange<ValueChangedEventHandler>(ref this.m_scrollFinish, updated, comparand);
                 }
                 while (current != comparand);
             }
             remove
             {
-                ValueChangedEventHandler current = this.m_scrooling;
+                ValueChangedEventHandler current = this.m_scrollFinish;
                 ValueChangedEventHandler comparand;
                 do
                 {
                     comparand = current;
-                    ValueChangedEventHandler handler3 = (ValueChangedEventHandler)Delegate.Remove(comparand, value);
-                    current = System.Threading.Interlocked.CompareExchange<ValueChangedEventHandler>(ref this.m_scrooling, handler3, comparand);
+                    ValueChangedEventHandler updated = (ValueChangedEventHandler)Delegate.Remove(comparand, value);
+                    current = System.Threading.Interlocked.CompareExchange<ValueChangedEventHandler>(ref this.m_scrollFinish, updated, comparand);
                 }
                 while (current != comparand);
             }
@@ -260,8 +260,8 @@ namespace AlviVan
         {
             // EndScroll arrives once the user has finished a drag, a click or a key scroll.
             // Intermediate thumb moves do not raise ScrollFinish.
-            if (e.Type == ScrollEventType.EndScroll && this.m_scrooling != null)
-                this.m_scrooling(this, e);
+            if (e.Type == ScrollEventType.EndScroll && this.m_scrollFinish != null)
+                this.m_scrollFinish(this, e);
         }
         /// <summary>
         /// Changing the value of the scrool we have to change the vlue and display corespondant to the new value
