@@ -146,7 +146,7 @@ namespace AlviVan
             // equals the reference date in GetLuneValue.
             System.DateTime dateTime = new System.DateTime(2011, 1, 4, time / 60, time % 60, 0);
             System.DateTime moonDate = dateTime;
-            // g?re le passage jour/nuit
+            // gère le passage jour/nuit
             if (dateTime.Hour > 12)
                 moonDate = moonDate.AddDays(1);
             // Hours 0–12 give nbJours 0 and a base of 100. Later hours use the next day, nbJours
@@ -169,9 +169,9 @@ namespace AlviVan
             float normalizedValue = (hour * 60.0f + minute) / divisionFactor;
             if (hour > 12)
                 normalizedValue = ((hour - 24) * 60.0f + minute) / divisionFactor;
-            // g?re la longueur de la lune
+            // gère la longueur de la lune
             float moonLength = this.ownerForm.GetExpertControl().GetMoonLength() / 100.0f;
-            // si l'intensit? n'est pas ? 0 on calcul un facteur de divison pour g?rer les cas ou la lune est si faible
+            // si l'intensité n'est pas à 0 on calcul un facteur de divison pour gérer les cas ou la lune est si faible
             // qu'on voit pas son disque (pas assez de LED)
             // dans ce cas on ajuste la tailler de la lune pour s'adapter aux LEDs
             float moonScaleAdjust = (this.ownerForm.GetExpertControl().GetMoonScale() != 0 && baseValue != 0.0f ? 10000.0f / (baseValue * this.ownerForm.GetExpertControl().GetMoonScale()) : 1.0f);
@@ -216,7 +216,7 @@ namespace AlviVan
             // Each ramp is limited to half the interval so the two ramps never overlap. Start 600,
             // stop 700 and ramp 80 give ramp 50. When ramp is 0, no time reaches the ramp branches
             // below, so there is no division by zero.
-            ramp = Math.Min(ramp, (stop - start) / 2.0f); // l'augmentation progressive ne peut pas ?tre sup?rieure a l'intervalle
+            ramp = Math.Min(ramp, (stop - start) / 2.0f); // l'augmentation progressive ne peut pas être supérieure a l'intervalle
             if (time < start || time > stop)
                 return 0;
             if (time >= start + ramp && time <= stop - ramp)
