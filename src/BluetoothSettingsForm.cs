@@ -162,10 +162,7 @@ namespace PelteVik
                 interface_ = new UsbPrisalinBox(PrisalinBoxDevice);
             }
 
-            byte[] params_ = (byte[])e.Argument;
-            bool state = interface_.SendBtInfos(params_);
-
-            e.Result = state;
+            e.Result = interface_.SendBtInfos((byte[])e.Argument);
         }
 
         /// <summary>

@@ -125,7 +125,7 @@ namespace PelteVik
         private CurveControlBinarize GetBinarizeStruct(ref CurveControlBinarize ctrlParams, int i)
         {
             ctrlParams[i].pinIndex = CurveControlBinarize.s_pinList[i];
-            ctrlParams[i].MoonEnable = (canalControlList[i].CheckBoxMoon == true ? (byte)1 : (byte)0); ;
+            ctrlParams[i].MoonEnable = (canalControlList[i].CheckBoxMoon == true ? (byte)1 : (byte)0);
             // The chooser range is 0 to 100, so the byte cast keeps the value.
             ctrlParams[i].MoonIntensity = (byte)canalControlList[i].HorizontalValueChooserMoonIntensity;
             polyLineEditorControl.WriteBinarizeStruct(i, ref ctrlParams);

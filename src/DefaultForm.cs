@@ -358,7 +358,7 @@ namespace PelteVik
             // Centers the step in the panel. For example, a 400x200 control in the 865x344 panel
             // lands at (432-200, 172-100) = (232, 72).
             ctrl.Location = new System.Drawing.Point(this.panelContent.ClientSize.Width / 2 - ctrl.Size.Width / 2,
-                                                     this.panelContent.ClientSize.Height / 2 - ctrl.Size.Height / 2); ;
+                                                     this.panelContent.ClientSize.Height / 2 - ctrl.Size.Height / 2);
 
             // Mise à jour du fond
             BackgroundImage = backgroundImages[(int)currentMode];

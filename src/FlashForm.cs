@@ -148,7 +148,7 @@ namespace PelteVik
             }
             catch (Exception ex)
             {
-                System.Console.WriteLine("Exception Occurred :{0},{1}",ex.Message,ex.StackTrace.ToString());
+                System.Console.WriteLine("Exception Occurred :{0},{1}",ex.Message,ex.StackTrace);
                 // avrdude did not start: the error picture, and the buttons and the close again.
                 LogFirmwareFinish();
                 uploadInProgress = false;
@@ -204,7 +204,7 @@ namespace PelteVik
             }
             catch (Exception ex)
             {
-                System.Console.WriteLine("Exception Occurred :{0},{1}",ex.Message,ex.StackTrace.ToString());
+                System.Console.WriteLine("Exception Occurred :{0},{1}",ex.Message,ex.StackTrace);
                 // avrdude did not start: the error picture, and the buttons and the close again.
                 LogFirmwareFinish();
                 uploadInProgress = false;

@@ -245,8 +245,7 @@ namespace PelteVik
 
         public bool ReInit()
         {
-            byte[] reInitData = null;
-            return SendSimpleCmd(PrisalinBoxShareCmd.CMD.REINIT, reInitData);
+            return SendSimpleCmd(PrisalinBoxShareCmd.CMD.REINIT);
         }
 
         //-------------------------------------------------------------------------
@@ -264,8 +263,7 @@ namespace PelteVik
 
         protected Boolean SendSimpleCmd(PrisalinBoxShareCmd.CMD eCmd, ref byte[] outputValue)
         {
-            byte[] dummy = null;
-            return SendSimpleCmd(eCmd, ref outputValue, dummy);
+            return SendSimpleCmd(eCmd, ref outputValue, null);
         }
 
         /// <summary>

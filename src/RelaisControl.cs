@@ -159,7 +159,7 @@ namespace PelteVik
       settings.horizontalValueChooserTriggerTemp = horizontalValueChooserTriggerTemp.Value;
       int i = 0; foreach (DataGridViewCell cell in this.DataGridControlRelais.Rows[0].Cells)
       {
-        settings.grid[i++] = (cell.Tag == null ? 0 : 1) == 1;
+        settings.grid[i++] = cell.Tag != null;
       }
       settings.curveChecked = radioButtonCurve.Checked;
       this.polyLineEditorControl.SavePolyLine(0, ref settings.CurveControlSettings.times, ref settings.CurveControlSettings.intensity, ref settings.CurveControlSettings.count);
@@ -183,7 +183,7 @@ namespace PelteVik
         BitArray bits = new BitArray(16);
         for (int j = 0; j < bits.Count; j++ )
         {
-          bits.Set(j,values[ii++] == 1?1 == 1:0 == 1);
+          bits.Set(j, values[ii++] == 1);
         }
 
         int[] array = new int[1];

@@ -157,10 +157,10 @@ namespace PelteVik
 			values[0] = (byte)(enable ? 1 : 0);
 			// Sliders run 0 to 100 and are scaled to a byte, and the cast truncates: 50 gives
 			// 127.5, sent as 127, while 100 gives 255.
-			values[1] = (byte)((((float)horizontalValueChooser1.Value) / 100.0f) * 255.0f);
-			values[2] = (byte)((((float)horizontalValueChooser2.Value) / 100.0f) * 255.0f);
-			values[3] = (byte)((((float)horizontalValueChooser3.Value) / 100.0f) * 255.0f);
-			values[4] = (byte)((((float) horizontalValueChooser4.Value) / 100.0f) * 255.0f);
+			values[1] = (byte)(horizontalValueChooser1.Value / 100.0f * 255.0f);
+			values[2] = (byte)(horizontalValueChooser2.Value / 100.0f * 255.0f);
+			values[3] = (byte)(horizontalValueChooser3.Value / 100.0f * 255.0f);
+			values[4] = (byte)(horizontalValueChooser4.Value / 100.0f * 255.0f);
 
 			return prisalinBox.SendRealTimeValue(values);
 		}

@@ -84,11 +84,8 @@ namespace PelteVik
         /// </summary>
         void forceControl_Paint(object sender, PaintEventArgs e)
         {
-            Graphics graphicsObj;
-
-            graphicsObj = e.Graphics;
-            graphicsObj.SmoothingMode = SmoothingMode.HighQuality;
-            graphicsObj.InterpolationMode = InterpolationMode.HighQualityBicubic;
+            e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
+            e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
 
             //Créer la liste des stylo
             Pen[] pens = new Pen[4];

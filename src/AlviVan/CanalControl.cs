@@ -115,9 +115,9 @@ namespace AlviVan
         /// </summary>
         public int GetCanalValue(int time)
         {
-            int valueCurve1 = (this.checkBoxCurve1.Checked ? (int)GetCanal1Value(time) : 0);
-            int valueCurve2 = (this.checkBoxCurve2.Checked ? (int)GetCanal2Value(time) : 0);
-            int valueMoon = (this.checkBoxMoon.Checked ? (int)GetMoonValue(time) : 0);
+            int valueCurve1 = (this.checkBoxCurve1.Checked ? GetCanal1Value(time) : 0);
+            int valueCurve2 = (this.checkBoxCurve2.Checked ? GetCanal2Value(time) : 0);
+            int valueMoon = (this.checkBoxMoon.Checked ? GetMoonValue(time) : 0);
             // Sources are not added together; the highest one wins. A disabled source counts as 0.
             return Math.Max(valueCurve1, Math.Max(valueCurve2, valueMoon));
         }

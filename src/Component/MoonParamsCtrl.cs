@@ -18,12 +18,12 @@ namespace PelteVik.Component
         /// </summary>
         public int GetMoonValue(int time)
         {
-            int intensity = 0; ;
+            int intensity = 0;
 
             if (checkBoxMoon.Checked)
             {
                 float moonIntensity = GetMoonIntensity(time);
-                intensity = (int)(((float)this.horizontalValueChooserMoonIntensity.Value) * moonIntensity / 100f);
+                intensity = (int)(this.horizontalValueChooserMoonIntensity.Value * moonIntensity / 100f);
             }
 
             return intensity;
@@ -43,8 +43,7 @@ namespace PelteVik.Component
             int hour = dt1.Hour - ownerForm.GetExpertControl().GetMoonOffset() / 60;
             // minute may go negative; GetHourValue only uses hour * 60 + minute.
             int minute = dt1.Minute - ownerForm.GetExpertControl().GetMoonOffset() % 60;
-            float value = GetHourValue(baseValue, hour, minute);
-            return value;
+            return GetHourValue(baseValue, hour, minute);
         }
 
         private float GetHourValue(float baseValue, int hour, int minute)
@@ -52,22 +51,20 @@ namespace PelteVik.Component
             float maxMinute = 12 * 60;
             // Offset from midnight in units of 12 hours; after 12h it goes negative, so the bell
             // curve peaks at midnight.
-            float calcul = (float)(hour * 60 + minute) / maxMinute;
+            float calcul = (hour * 60 + minute) / maxMinute;
 
             if (hour > 12)
             {
-                calcul = (float)(((hour - 24) * 60) + minute) / maxMinute;
+                calcul = (((hour - 24) * 60) + minute) / maxMinute;
             }
 
             float coef = ownerForm.GetExpertControl().GetMoonLength() / 100f;
 
-            float realScale = ownerForm.GetExpertControl().GetMoonScale() == 0 || baseValue == 0 ? 1f : 10000f / ((float)baseValue * ownerForm.GetExpertControl().GetMoonScale());
+            float realScale = ownerForm.GetExpertControl().GetMoonScale() == 0 || baseValue == 0 ? 1f : 10000f / (baseValue * ownerForm.GetExpertControl().GetMoonScale());
 
             calcul *= coef * realScale;
             float fact = (float)Math.Exp(-calcul * calcul / 2);
-            float result = (baseValue * fact);
-
-            return result;
+            return baseValue * fact;
         }
 
         private float GetLuneValue(int jourActuel, int moisActuel, int anneeActuel)

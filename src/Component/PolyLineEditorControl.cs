@@ -94,12 +94,11 @@ namespace PelteVik.Component
                 {
                     Point pt1 = points[i].point;
                     Point pt2 = points[i + 1].point;                  
-                    graphics.DrawLine(pen, (int)pt1.X, (int)pt1.Y, (int)pt2.X, (int)pt2.Y);
+                    graphics.DrawLine(pen, pt1.X, pt1.Y, pt2.X, pt2.Y);
                 }
 
                 if (selectable)
                 {
-                    SolidBrush brushBlue = new SolidBrush(Color.FromArgb(255, 0, 0));
                     for (int i = 0; i < points.Count; ++i)
                     {
                         Point pt0 = points[i].point;
@@ -107,8 +106,6 @@ namespace PelteVik.Component
                         pt0.Y = pt0.Y - SelectedAncorSize / 2;
                         graphics.DrawRectangle(pen, pt0.X, pt0.Y, SelectedAncorSize, SelectedAncorSize);
                     }
-
-                    brushBlue.Dispose();
 
                 }
                 pen.Dispose();
@@ -608,9 +605,9 @@ namespace PelteVik.Component
 
                 for (int i = 0; i < nbHor; i++)
                 {
-                    int valuey = (int)(i * bounds.Size.Height / nbHor);
+                    int valuey = i * bounds.Size.Height / nbHor;
                     Int32 startX = -10;
-                    Int32 endX = (Int32)bounds.Size.Width;
+                    Int32 endX = bounds.Size.Width;
                     Point[] pts = new Point[] { new Point(startX, valuey), new Point(endX, valuey) };
                     pts[0].Offset(bounds.Location);
                     pts[1].Offset(bounds.Location);
@@ -619,9 +616,9 @@ namespace PelteVik.Component
 
                 for (int i = 0; i < nbVer; i++)
                 {
-                    int valuex = (int)(i * bounds.Size.Width / nbVer);
+                    int valuex = i * bounds.Size.Width / nbVer;
                     Int32 startY = -5;
-                    Int32 endY = (Int32)bounds.Size.Height;
+                    Int32 endY = bounds.Size.Height;
                     Point[] pts = new Point[] { new Point(valuex, startY), new Point(valuex, endY) };
                     pts[0].Offset(bounds.Location);
                     pts[1].Offset(bounds.Location);
@@ -630,18 +627,18 @@ namespace PelteVik.Component
 
                 //Draw Boundaries
                 {
-                    Int32 startY = (Int32)bounds.Size.Height;
+                    Int32 startY = bounds.Size.Height;
                     Int32 startX = -10;
-                    Int32 endX = (Int32)bounds.Size.Width;
+                    Int32 endX = bounds.Size.Width;
                     Point[] pts = new Point[] { new Point(startX, startY), new Point(endX, startY) };
                     pts[0].Offset(bounds.Location);
                     pts[1].Offset(bounds.Location);
                     e.Graphics.DrawLines(penPlain, pts);
                 }
                 {
-                    Int32 startX = (Int32)bounds.Size.Width;
+                    Int32 startX = bounds.Size.Width;
                     Int32 startY = -5;
-                    Int32 endY = (Int32)bounds.Size.Height;
+                    Int32 endY = bounds.Size.Height;
                     Point[] pts = new Point[] { new Point(startX, startY), new Point(startX, endY) };
                     pts[0].Offset(bounds.Location);
                     pts[1].Offset(bounds.Location);
@@ -662,8 +659,6 @@ namespace PelteVik.Component
                     int val = rangeY - (int)((float)i / (float)nbHor * rangeY);
                     String name = String.Format("{0:0}", val) + unitY;
                     int height = (int)fontName.GetHeight(e.Graphics);
-                    int stringSize = name.Length;
-                    float ptSize = fontName.SizeInPoints;
                     Point pt = new Point(-15, i * bounds.Size.Height / nbHor - height);
                     pt.Offset(bounds.Location);
                     e.Graphics.DrawString(name, fontName, brushFont, pt, format);
@@ -672,8 +667,8 @@ namespace PelteVik.Component
 
                 for (int i = 0; i <= nbVer; i++)
                 {
-                    Int32 valuex = (Int32)(i * bounds.Size.Width / nbVer);
-                    Int32 valuey = -(Int32)(20);
+                    Int32 valuex = i * bounds.Size.Width / nbVer;
+                    Int32 valuey = -20;
 
                     String name = String.Format("{0:0}h", i * 2);
                     Int32 offset = (int)(name.Length * fontName.SizeInPoints * 0.5f);
