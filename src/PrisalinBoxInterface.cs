@@ -13,8 +13,8 @@ namespace PelteVik
 
     /// <summary>
     /// Every reply follows the same framing: the echoed command byte, a 2-byte little-endian size,
-    /// that many payload bytes, then a status byte where 2 means ack. Subclasses supply only the
-    /// stream.
+    /// that many payload bytes, then a status byte where 2 (CMD_OK) means ack. Subclasses supply
+    /// only the stream.
     /// </summary>
     public abstract class PrisalinBoxInterface
     {
@@ -328,7 +328,7 @@ namespace PelteVik
                     }
                     // Any status other than 2 returns false, even though outputValue has already
                     // been replaced.
-                    return 2 == status[0]; // ack
+                    return (int)PrisalinBoxShareCmd.CMD.CMD_OK == status[0]; // ack
                 }
             }
             catch(TimeoutException)
@@ -355,9 +355,9 @@ namespace PelteVik
         {
             // Send Common command we wait
             byte[] sendCmd = new byte[1];
-            // The CFGVAR exchange runs in this order: send the command byte, wait for a single 2,
-            // send header byte 16, then send the 2 length bytes, the checksum byte and the
-            // payload. The device must finally answer 5 then 2.
+            // The CFGVAR exchange runs in this order: send the command byte, wait for a single 2
+            // (CMD_OK), send header byte 16, then send the 2 length bytes, the checksum byte and
+            // the payload. The device must finally answer 5 then 2.
             sendCmd[0] = BitConverter.GetBytes((int)PrisalinBoxShareCmd.CMD.CFGVAR)[0];
             GetStream().Write(sendCmd, 0, 1);
             Thread.Sleep(100);
@@ -365,7 +365,7 @@ namespace PelteVik
             byte[] readVal = new byte[1];
             WaitReading(readVal);
 
-            if (readVal[0] != 2)
+            if (readVal[0] != (int)PrisalinBoxShareCmd.CMD.CMD_OK)
             {
                 return false;
             }
@@ -407,8 +407,8 @@ namespace PelteVik
 
             WaitReading(valBuffer);
 
-            // Success requires both 5 and 2 in that order.
-            bool result = valBuffer[0] == 5 && valBuffer[1] == 2; 
+            // Success requires both 5 (the CFGVAR echo) and 2 (CMD_OK) in that order.
+            bool result = valBuffer[0] == (int)PrisalinBoxShareCmd.CMD.CFGVAR && valBuffer[1] == (int)PrisalinBoxShareCmd.CMD.CMD_OK;
             return(result);
         }
     }

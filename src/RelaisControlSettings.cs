@@ -13,7 +13,7 @@ namespace PelteVik
         /// </summary>
         public RelaisControlSettings()
         {
-            grid = new bool[48];
+            grid = new bool[RelaisControl.cRelaisValues];
             CurveControlSettings = new CurveControlSettingsSlot();
         }
 

@@ -563,7 +563,7 @@ namespace PelteVik.Component
         public int GetRemainPoint()
         {
             if (activePolyLine != -1)
-                return 16-polylines[activePolyLine].Count;
+                return CurveControlBinarizeSlot.cMaxCount - polylines[activePolyLine].Count;
             return 0;
         }
         
@@ -781,8 +781,8 @@ namespace PelteVik.Component
 
             count = pt.Length;
 
-            time = new int[16];
-            intensity = new int[16];
+            time = new int[CurveControlBinarizeSlot.cMaxCount];
+            intensity = new int[CurveControlBinarizeSlot.cMaxCount];
             for (int i = 0; i < pt.Length; ++i)
             {
                 time[i] = pt[i].X;
