@@ -11,7 +11,7 @@ using static PelteVik.Tests.Helpers;
 
 namespace PelteVik.Tests
 {
-    public class BoxJobTests
+    public class BoxFeatureTests
     {
         [Fact]
         public void SaveSendsTheScreensToTheBox()
